@@ -88,6 +88,22 @@ namespace MidaDex {
         [System.Runtime.InteropServices.DispId(25)]
         int GetYPixels();
     }
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.CoClass(typeof(BarCodeClass))]
+    [System.Runtime.InteropServices.Guid("1680A706-5DD3-4FE1-A1BA-B2B4FB7F00DD")]
+    public interface BarCode : IBarCode, _IBarCodeEvents_Event {
+    }
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("81B4860E-3FB5-4BD1-B6AC-438F26821666")]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface _IBarCodeEvents {
+    }
+    [System.Runtime.InteropServices.ComEventInterface(typeof(_IBarCodeEvents), typeof(_IBarCodeEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _IBarCodeEvents_Event {
+    }
     public enum _BarcodeShowText : int {
         NO = 0,
         YES = 1,

@@ -12,13 +12,11 @@ namespace MidaDex {
         private System.Collections.ArrayList m_aEventSinkHelpers;
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             System.Guid eventsGuid = new System.Guid(new byte[] {
                 14, 134, 180, 129, 181, 63, 209, 75,
                 182, 172, 67, 143, 38, 130, 22, 102
             });
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         public _IBarCodeEvents_EventProvider(object obj) {

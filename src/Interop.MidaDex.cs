@@ -12,10 +12,7 @@ namespace MidaDex {
         private System.Collections.ArrayList m_aEventSinkHelpers;
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init() {
-            System.Guid eventsGuid = new System.Guid(new byte[] {
-                14, 134, 180, 129, 181, 63, 209, 75,
-                182, 172, 67, 143, 38, 130, 22, 102
-            });
+            System.Guid eventsGuid = typeof(_IBarCodeEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
